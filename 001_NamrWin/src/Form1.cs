@@ -133,13 +133,15 @@ namespace Namr.Win
 
         private void SetList(string path)
         {
-            listBox.SelectionMode = SelectionMode.None;
+            // Bound while a selection is allowed, since Mono selects the first item on binding.
+            listBox.SelectionMode = SelectionMode.One;
 
             chbListResult.Items.Clear();
             chbListResult.Refresh();
 
             DirectoryInfo di = new DirectoryInfo(path);
             listBox.DataSource = di.GetFiles();
+            listBox.SelectionMode = SelectionMode.None;
             listBox.ValueMember = "Name";
             listBox.Text = "Name";
 

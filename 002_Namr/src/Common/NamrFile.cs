@@ -13,10 +13,9 @@ namespace Namr.Common
     public class NamrFile
     {
         /// <summary>
-        /// Shared across all calls and never cleared, so entries from every Merge call stay counted
-        /// in GetLength.
+        /// The replacements of the last Merge call, counted in GetLength; each Merge starts it anew.
         /// </summary>
-        private static readonly PatternCollection replacePattern;
+        private static PatternCollection replacePattern;
 
         static NamrFile()
         {
@@ -151,6 +150,7 @@ namespace Namr.Common
         public static PatternCollection Merge(PatternCollection oldPattern,
                                               PatternCollection newPattern)
         {
+            replacePattern = new PatternCollection();
             int count = 0;
             foreach (Pattern item in newPattern)
             {
@@ -254,14 +254,13 @@ namespace Namr.Common
         }
 
         /// <summary>
-        /// MoveTo takes the bare new name, so it resolves against the current directory, not the
-        /// file's folder.
+        /// The file keeps its folder and takes its clean name.
         /// </summary>
         public static void Process(string fileName)
         {
             FileInfo fileInfo = new FileInfo(fileName);
 
-            fileInfo.MoveTo(SetPattern(fileInfo));
+            fileInfo.MoveTo(Path.Combine(fileInfo.DirectoryName, SetPattern(fileInfo)));
         }
     }
 }

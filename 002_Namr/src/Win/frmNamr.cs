@@ -87,12 +87,15 @@ namespace Namr.Win
         private void AsyncNamr(string action)
         {
             // Move overwrites the originals, so the user must confirm first; answering No ends the
-            // run with the folder button still disabled.
+            // run with the controls enabled again.
             if (action.Equals(Action.Move))
                 if (MessageBox.Show(@"Procedendo con l'operazione i file iniziali verranno sovrascritti. Continuare?",
                     @"Richiesta di conferma",
                     MessageBoxButtons.YesNo).Equals(DialogResult.No))
+                {
+                    SetEnable(true, btFolder);
                     return;
+                }
 
             progressBar.Value = 0;
             // The maximum is the number of checked items, and the loop steps only for those, so
@@ -175,13 +178,15 @@ namespace Namr.Win
         private void SetList(string path)
         {
             // Both lists are rebuilt on every folder change so their indexes stay aligned.
-            listBox.SelectionMode = SelectionMode.None;
+            // Bound while a selection is allowed, since Mono selects the first item on binding.
+            listBox.SelectionMode = SelectionMode.One;
             chbListResult.Items.Clear();
             chbListResult.Refresh();
 
             var di = new DirectoryInfo(path);
 
             listBox.DataSource = di.GetFiles();
+            listBox.SelectionMode = SelectionMode.None;
             listBox.ValueMember = @"Name";
             listBox.Text = @"Name";
 

@@ -60,8 +60,8 @@ namespace Namr.Common.Controls
         }
 
         /// <summary>
-        /// The setter is routed to the form's thread and waits there; reading Text returns only the
-        /// last value set through this property, not what the user typed.
+        /// The setter is routed to the form's thread and waits there; reading Text returns the copy
+        /// that OnTextChanged keeps, so what the user typed is read too.
         /// </summary>
         private void UpdateText(object sender)
         {
@@ -73,6 +73,12 @@ namespace Namr.Common.Controls
             }
             _text = (string)sender;
             base.Text = _text;
+        }
+
+        protected override void OnTextChanged(EventArgs e)
+        {
+            _text = base.Text;
+            base.OnTextChanged(e);
         }
 
         /// <summary>

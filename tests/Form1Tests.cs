@@ -1,0 +1,51 @@
+extern alias NamrWin;
+using System.IO;
+using System.Windows.Forms;
+using Xunit;
+using Form1 = NamrWin::Namr.Win.Form1;
+
+namespace Namr.Tests
+{
+    public class Form1Tests
+    {
+        static Form1 Open(string dir)
+        {
+            var form = new Form1();
+            Use.Call(form, "SetList", dir);
+            return form;
+        }
+
+        [Fact]
+        public void SetListListsCleanNamesAndPattern()
+        {
+            using (var form = Open(Use.Folder()))
+            {
+                Assert.Equal(Use.CleanNames, Use.Result(form));
+                var first = ((FileInfo)Use.Get<ListBox>(form, "listBox").Items[0]).Name;
+                Assert.Equal("My Show " + first.Substring(first.Length - 6), Use.Get<TextBox>(form, "txtPattern").Text);
+
+                // A second folder binds again.
+                Use.Call(form, "SetList", Use.Folder());
+                Assert.Equal(Use.CleanNames, Use.Result(form));
+            }
+        }
+
+        [Fact]
+        public void PatternEditPutsTheWordInEveryName()
+        {
+            using (var form = Open(Use.Folder()))
+            {
+                Use.EditPattern(form);
+                Assert.Equal(new[] { "My Show S1 01.avi", "My Show S1 02.avi" }, Use.Result(form));
+            }
+        }
+
+        [Fact]
+        public void CopyWritesNewNamesBesideOriginalsAndInTheDestination()
+        {
+            var dir = Use.Folder();
+            using (var form = Open(dir))
+                Use.CopyTwice(form, dir, "Copy");
+        }
+    }
+}
