@@ -1,4 +1,5 @@
 extern alias NamrWin;
+using System;
 using System.IO;
 using System.Windows.Forms;
 using Xunit;
@@ -8,9 +9,12 @@ namespace Namr.Tests
 {
     public class Form1Tests
     {
+        // As the browse button does once a folder is chosen.
         static Form1 Open(string dir)
         {
             var form = new Form1();
+            Use.Get<TextBox>(form, "txtFolder").Text = dir;
+            Use.Call(form, "SetEnable", true);
             Use.Call(form, "SetList", dir);
             return form;
         }
@@ -27,6 +31,12 @@ namespace Namr.Tests
                 // A second folder binds again.
                 Use.Call(form, "SetList", Use.Folder());
                 Assert.Equal(Use.CleanNames, Use.Result(form));
+
+                // A bracket left open stays.
+                var open = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"))).FullName;
+                File.WriteAllText(Path.Combine(open, "left [open.avi"), "");
+                Use.Call(form, "SetList", open);
+                Assert.Equal(new[] { "Left [open.avi" }, Use.Result(form));
             }
         }
 
@@ -46,6 +56,22 @@ namespace Namr.Tests
             var dir = Use.Folder();
             using (var form = Open(dir))
                 Use.CopyTwice(form, dir, "Copy");
+        }
+
+        [Fact]
+        public void AnOutputFolderEqualToTheInputKeepsTheInputFiles()
+        {
+            var dir = Use.Folder();
+            using (var form = Open(dir))
+                Use.OutputAsInput(form, dir, "Copy");
+        }
+
+        [Fact]
+        public void NamrClickRunsAfterTypingAndReportsAFailedCopy()
+        {
+            var dir = Use.Folder();
+            using (var form = Open(dir))
+                Use.ClickTwice(form, dir, "SetList");
         }
     }
 }

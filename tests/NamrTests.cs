@@ -1,8 +1,11 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using Namr.Common;
 using Namr.Win;
@@ -19,10 +22,11 @@ namespace Namr.Tests
     {
         public static readonly string[] CleanNames = { "My Show 01.avi", "My Show 02.avi" };
 
-        // A new folder "my_show.[ITA]" under a new temporary folder, holding two episodes.
+        // A new folder "my_show.[ITA]" inside one of the same name under a new temporary folder,
+        // holding two episodes.
         public static string Folder()
         {
-            var dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"), "my_show.[ITA]");
+            var dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"), "my_show.[ITA]", "my_show.[ITA]");
             Directory.CreateDirectory(dir);
             File.WriteAllText(Path.Combine(dir, "my_show.[ITA].DVDRIP.xvid.01.avi"), "01");
             File.WriteAllText(Path.Combine(dir, "my_show.[ITA].DVDRIP.xvid.02.avi"), "02");
@@ -64,6 +68,76 @@ namespace Namr.Tests
             Call(form, "AsyncNamr", action);
             Assert.Equal(CleanNames, Directory.GetFiles(typed).Select(Path.GetFileName).OrderBy(n => n));
         }
+
+        // With the change of folder checked, an output folder typed equal to the input one leaves
+        // the input files where they are, with no question asked.
+        public static void OutputAsInput(object form, string dir, string action)
+        {
+            Get<CheckBox>(form, "chbChangeDirectory").Checked = true;
+            Get<TextBox>(form, "txtOutputFolder").Text = dir;
+            Answering((Form)form, () => Call(form, "AsyncNamr", action));
+            Assert.Empty(Boxes);
+            Assert.Equal(4, Directory.GetFiles(dir).Length);
+        }
+
+        // Types into the action box and clicks; clicks again with the clean copies listed too, so
+        // that one is copied onto itself: the failure is reported and the window is usable again.
+        public static void ClickTwice(Form form, string dir, string relist)
+        {
+            TypeAction(form);
+            var button = Get<Button>(form, "btNamr");
+            Click(form, () => button.Enabled && File.Exists(Path.Combine(dir, CleanNames[1])));
+            Call(form, relist, dir);
+            Click(form, () => button.Enabled && Boxes.Count > 0);
+            Assert.Contains("Errore", Boxes);
+        }
+
+        // Captions of the message boxes answered during the last Answering.
+        public static readonly List<string> Boxes = new List<string>();
+
+        // Runs act while a timer answers each message box with its first button, Yes.
+        public static void Answering(Form form, System.Action act)
+        {
+            Boxes.Clear();
+            using (var timer = new System.Windows.Forms.Timer { Interval = 100 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    foreach (var box in Application.OpenForms.Cast<Form>().Where(f => f != form).ToArray())
+                    {
+                        Boxes.Add(box.Text);
+                        box.Controls.OfType<Button>().First().PerformClick();
+                    }
+                };
+                timer.Start();
+                act();
+            }
+        }
+
+        // Shows the window, clicks its run button and lets it work until done holds or 20 s pass.
+        static void Click(Form form, Func<bool> done)
+        {
+            form.Show();
+            Answering(form, () =>
+            {
+                Call(form, "btNamr_Click", null, EventArgs.Empty);
+                for (var end = DateTime.Now.AddSeconds(20); !done() && DateTime.Now < end; Thread.Sleep(20))
+                    Application.DoEvents();
+            });
+        }
+
+        // Clicks into the shown window's action box and types "abc" there, as a user would.
+        static void TypeAction(Form form)
+        {
+            form.Show();
+            Application.DoEvents();
+            var box = Get<ComboBox>(form, "cbAction");
+            var at = box.PointToScreen(new Point(box.Width / 2, box.Height / 2));
+            using (var xdotool = Process.Start("xdotool", $"mousemove {at.X} {at.Y} click 1 key ctrl+a type abc"))
+                xdotool.WaitForExit();
+            for (var end = DateTime.Now.AddSeconds(1); DateTime.Now < end; Thread.Sleep(20))
+                Application.DoEvents();
+        }
     }
 
     public class NamrWinTests
@@ -104,6 +178,22 @@ namespace Namr.Tests
             var dir = Use.Folder();
             using (var form = new frmNamr(dir))
                 Use.CopyTwice(form, dir, "Copia");
+        }
+
+        [Fact]
+        public void AnOutputFolderEqualToTheInputKeepsTheInputFiles()
+        {
+            var dir = Use.Folder();
+            using (var form = new frmNamr(dir))
+                Use.OutputAsInput(form, dir, "Copia");
+        }
+
+        [Fact]
+        public void NamrClickRunsAfterTypingAndReportsAFailedCopy()
+        {
+            var dir = Use.Folder();
+            using (var form = new frmNamr(dir))
+                Use.ClickTwice(form, dir, "SetFolder");
         }
 
         [Fact]

@@ -135,6 +135,7 @@ namespace Namr.Win
             // 
             // cbAction
             // 
+            this.cbAction.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.cbAction.FormattingEnabled = true;
             this.cbAction.Location = new System.Drawing.Point(59, 415);
             this.cbAction.Name = "cbAction";

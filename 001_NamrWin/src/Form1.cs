@@ -36,17 +36,31 @@ namespace Namr.Win
         void txtOutputFolder_TextChanged(object sender, EventArgs e)
         {
             var tx = (TextBox)sender;
-            // The option is available only while the output folder differs from the input folder.
+            // The option is available only while the output folder differs from the input folder,
+            // and is cleared when they match.
             chbChangeDirectory.Enabled = !tx.Text.Equals(txtFolder.Text);
+            if (tx.Text.Equals(txtFolder.Text))
+                chbChangeDirectory.Checked = false;
         }
 
         private delegate void aNamr(string action);
         void btNamr_Click(object sender, EventArgs e)
         {
-            // BeginInvoke runs the work on a thread pool thread, so the click handler returns at
-            // once.
+            // BeginInvoke queues the work on the form's own thread, which the controls it reads
+            // belong to, so the click handler returns at once. A copy or move that fails is shown.
             aNamr asta = new aNamr(AsyncNamr);
-            asta.BeginInvoke(cbAction.SelectedItem.ToString(), null, null);
+            var action = cbAction.SelectedItem.ToString();
+            BeginInvoke(new MethodInvoker(delegate
+            {
+                try
+                {
+                    asta(action);
+                }
+                catch (Exception ex)
+                {
+                    MessageBox.Show(ex.Message, "Errore");
+                }
+            }));
         }
 
         private void AsyncNamr(string action)
@@ -122,9 +136,9 @@ namespace Namr.Win
 
                     var dirInfo = new DirectoryInfo(txtFolder.Text);
                     // Proposes a sibling of the input folder named with the cleaned folder name.
-                    // Replace removes every occurrence of the name in the path.
+                    // Remove cuts the path at the last occurrence of the name, the folder's own.
                     var outputDir = Path.Combine(
-                        dirInfo.FullName.Replace(dirInfo.Name,""),
+                        dirInfo.FullName.Remove(dirInfo.FullName.LastIndexOf(dirInfo.Name, StringComparison.Ordinal)),
                         Clean(dirInfo.Name).Trim());
                     txtOutputFolder.Text = outputDir;
                 }
@@ -172,7 +186,7 @@ namespace Namr.Win
             }
         }
 
-        private static string oldValue;
+        private static string oldValue = "";
         private void txtPattern_LostFocus(object sender, EventArgs e)
         {
             var tx = (TextBox)sender;
@@ -329,7 +343,8 @@ namespace Namr.Win
 
         /// <summary>
         /// Removes the first span from startChar to the next endChar, brackets included, and
-        /// repeats while startChar remains. "a [x] b [y]" gives "a  b ".
+        /// repeats while startChar remains. "a [x] b [y]" gives "a  b "; a startChar with no
+        /// endChar after it is left as it is.
         /// </summary>
         private static string Clean(string value, char startChar, char endChar)
         {
@@ -338,6 +353,8 @@ namespace Namr.Win
             if (!index.Equals(-1))
             {
                 var subString = value.Substring(index);
+                if (subString.IndexOf(endChar).Equals(-1))
+                    return value;
                 subString = subString.Substring(0, subString.IndexOf(endChar) + 1);
 
                 value = value.Replace(subString, "");

@@ -6,10 +6,11 @@ using Namr.Common;
 namespace Namr.Win {
     public class frmNamr : Form {
         /// <summary>
-        /// Pattern text as produced from the first file of the folder; the edited pattern is always
-        /// merged against this value, not against the previous edit.
+        /// Pattern text as produced from the first file of the folder, empty until a folder with
+        /// files is opened; the edited pattern is always merged against this value, not against the
+        /// previous edit.
         /// </summary>
-        private static string oldValue;
+        private static string oldValue = String.Empty;
 
         protected override void Dispose(bool disposing) {
             if (disposing && (components != null)) {
@@ -134,6 +135,7 @@ namespace Namr.Win {
             // 
             // cbAction
             // 
+            cbAction.DropDownStyle = ComboBoxStyle.DropDownList;
             cbAction.Enabled = false;
             cbAction.FormattingEnabled = true;
             cbAction.Location = new System.Drawing.Point(15, 415);
@@ -265,10 +267,9 @@ namespace Namr.Win {
             SetEnable(true);
             SetList(txtFolder.Text);
             var directoryInfo = new DirectoryInfo(txtFolder.Text);
-            // Output folder defaults to a sibling of the source with a cleaned name. Replace
-            // removes every occurrence of the folder name, so a parent path that contains the same
-            // text is altered too.
-            string newPath = Path.Combine(directoryInfo.FullName.Replace(directoryInfo.Name, ""),
+            // Output folder defaults to a sibling of the source with a cleaned name. Remove cuts the
+            // path at the last occurrence of the folder name, the folder's own.
+            string newPath = Path.Combine(directoryInfo.FullName.Remove(directoryInfo.FullName.LastIndexOf(directoryInfo.Name, StringComparison.Ordinal)),
                                           NamrFile.Clean(directoryInfo.Name).Trim());
             txtOutputFolder.Text = newPath;
         }
@@ -283,8 +284,9 @@ namespace Namr.Win {
         private void txtOutputFolder_TextChanged(object sender, EventArgs e) {
             var textbox = (TextBox) sender;
             // Writing into the source folder itself gives nothing to change, so the checkbox is
-            // only offered when the paths differ.
+            // only offered when the paths differ, and cleared otherwise.
             chbChangeDirectory.Enabled = !textbox.Text.Equals(txtFolder.Text);
+            if (textbox.Text.Equals(txtFolder.Text)) chbChangeDirectory.Checked = false;
         }
 
         private delegate void aNamr(string action);
@@ -293,8 +295,17 @@ namespace Namr.Win {
             SetEnable(false, btFolder);
             var aNamr = new aNamr(AsyncNamr);
             // Runs on a pool thread so the form keeps repainting; every control it touches is a
-            // ThreadSafe variant, and txtFolder is not touched there.
-            aNamr.BeginInvoke(cbAction.SelectedItem.ToString(), null, null);
+            // ThreadSafe variant, and txtFolder is not touched there. If the run fails, EndInvoke
+            // rethrows the error, which is shown before the controls are enabled again.
+            aNamr.BeginInvoke(cbAction.SelectedItem.ToString(), result => {
+                try {
+                    aNamr.EndInvoke(result);
+                }
+                catch (Exception ex) {
+                    MessageBox.Show(ex.Message, "Errore");
+                    SetEnable(true, btFolder);
+                }
+            }, null);
         }
 
         private void AsyncNamr(string action) {
@@ -339,8 +350,8 @@ namespace Namr.Win {
                         string oldFileName = fileInfo.FullName;
                         if (action.Equals(Action.Copy)) {
                             // Copy overwrites an existing target; Move throws if the target
-                            // already exists, which stops the loop and leaves the buttons
-                            // disabled.
+                            // already exists, which stops the loop; the error is shown when the
+                            // run ends.
                             File.Copy(oldFileName, newFileName, true);
                         }
                         else {

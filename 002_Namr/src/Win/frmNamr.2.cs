@@ -145,6 +145,7 @@ namespace Namr.Win
             // 
             // cbAction
             // 
+            this.cbAction.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.cbAction.Enabled = false;
             this.cbAction.FormattingEnabled = true;
             this.cbAction.Location = new System.Drawing.Point(15, 415);

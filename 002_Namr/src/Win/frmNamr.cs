@@ -42,9 +42,10 @@ namespace Namr.Win
             var dir = new DirectoryInfo(txtFolder.Text);
 
             // Example: for C:\Media\My_Show the parent "C:\Media\" is joined with the cleaned
-            // name, giving the default destination. Replace removes every occurrence of the folder
-            // name in the full path, not only the last one.
-            var fullPath = Path.Combine(dir.FullName.Replace(dir.Name, ""), NamrFile.Clean(dir.Name).Trim());
+            // name, giving the default destination. Remove cuts the full path at the last occurrence
+            // of the folder name, the folder's own.
+            var fullPath = Path.Combine(dir.FullName.Remove(dir.FullName.LastIndexOf(dir.Name, StringComparison.Ordinal)),
+                NamrFile.Clean(dir.Name).Trim());
             txtOutputFolder.Text = fullPath;
         }
 
@@ -58,30 +59,43 @@ namespace Namr.Win
 
         /// <summary>
         /// Moving into a different folder only makes sense when the destination differs from the
-        /// source, so the checkbox is enabled only then.
+        /// source, so the checkbox is enabled only then, and cleared otherwise.
         /// </summary>
         private void txtOutputFolder_TextChanged(object sender, EventArgs e)
         {
             var txt = (TextBox)sender;
             chbChangeDirectory.Enabled = !txt.Text.Equals(txtFolder.Text);
+            if (txt.Text.Equals(txtFolder.Text)) chbChangeDirectory.Checked = false;
         }
 
         /// <summary>
-        /// Holds the pattern derived from the first file; later edits are merged against it, not
-        /// against the previous edit.
+        /// Holds the pattern derived from the first file, empty until a folder with files is
+        /// opened; later edits are merged against it, not against the previous edit.
         /// </summary>
-        private static string oldValue;
+        private static string oldValue = String.Empty;
 
         /// <summary>
         /// The work runs on a thread-pool thread through BeginInvoke so the window stays
         /// responsive; this is why the controls it touches are the thread-safe variants. The folder
-        /// button is disabled for the whole run.
+        /// button is disabled for the whole run; if the run fails, EndInvoke rethrows the error,
+        /// which is shown before the controls are enabled again.
         /// </summary>
         private void btNamr_Click(object sender, EventArgs e)
         {
             SetEnable(false, btFolder);
             var work = new aNamr(AsyncNamr);
-            work.BeginInvoke(cbAction.SelectedItem.ToString(), null, null);
+            work.BeginInvoke(cbAction.SelectedItem.ToString(), result =>
+            {
+                try
+                {
+                    work.EndInvoke(result);
+                }
+                catch (Exception ex)
+                {
+                    MessageBox.Show(ex.Message, @"Errore");
+                    SetEnable(true, btFolder);
+                }
+            }, null);
         }
 
         private void AsyncNamr(string action)
@@ -148,7 +162,7 @@ namespace Namr.Win
                     else
                     {
                         // File.Move throws if the target already exists, unlike the Copy branch
-                        // which overwrites.
+                        // which overwrites; the error is shown when the run ends.
                         File.Move(from, to);
                     }
                 }
