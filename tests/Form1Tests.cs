@@ -67,6 +67,14 @@ namespace Namr.Tests
         }
 
         [Fact]
+        public void MoveAnsweredNoKeepsTheFilesAndYesMovesOverAnOldFile()
+        {
+            var dir = Use.Folder();
+            using (var form = Open(dir))
+                Use.MoveOverAnOldFile(form, dir, "Move");
+        }
+
+        [Fact]
         public void NamrClickRunsAfterTypingAndReportsAFailedCopy()
         {
             var dir = Use.Folder();

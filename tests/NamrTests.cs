@@ -8,6 +8,7 @@ using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Namr.Common;
+using Namr.Common.Controls;
 using Namr.Win;
 using Xunit;
 
@@ -92,11 +93,29 @@ namespace Namr.Tests
             Assert.Contains("Errore", Boxes);
         }
 
+        // Clicks Move with an old file at the first clean name: No keeps every file and leaves the
+        // window usable; Yes moves both episodes, the first one over the old file.
+        public static void MoveOverAnOldFile(Form form, string dir, string move)
+        {
+            var old = Path.Combine(dir, CleanNames[0]);
+            File.WriteAllText(old, "old");
+            Get<ComboBox>(form, "cbAction").SelectedItem = move;
+            var folder = Get<Button>(form, "btFolder");
+            Click(form, () => folder.Enabled && Boxes.Count > 0, true);
+            Assert.True(folder.Enabled);
+            Assert.Equal(3, Directory.GetFiles(dir).Length);
+
+            Click(form, () => folder.Enabled && Directory.GetFiles(dir).Length == 2);
+            Assert.Equal(CleanNames, Directory.GetFiles(dir).Select(Path.GetFileName).OrderBy(n => n));
+            Assert.Equal("01", File.ReadAllText(old));
+        }
+
         // Captions of the message boxes answered during the last Answering.
         public static readonly List<string> Boxes = new List<string>();
 
-        // Runs act while a timer answers each message box with its first button, Yes.
-        public static void Answering(Form form, System.Action act)
+        // Runs act while a timer answers each message box with its first button, Yes, or with its
+        // last one, No.
+        public static void Answering(Form form, System.Action act, bool no = false)
         {
             Boxes.Clear();
             using (var timer = new System.Windows.Forms.Timer { Interval = 100 })
@@ -106,7 +125,8 @@ namespace Namr.Tests
                     foreach (var box in Application.OpenForms.Cast<Form>().Where(f => f != form).ToArray())
                     {
                         Boxes.Add(box.Text);
-                        box.Controls.OfType<Button>().First().PerformClick();
+                        var buttons = box.Controls.OfType<Button>();
+                        (no ? buttons.Last() : buttons.First()).PerformClick();
                     }
                 };
                 timer.Start();
@@ -115,7 +135,7 @@ namespace Namr.Tests
         }
 
         // Shows the window, clicks its run button and lets it work until done holds or 20 s pass.
-        static void Click(Form form, Func<bool> done)
+        static void Click(Form form, Func<bool> done, bool no = false)
         {
             form.Show();
             Answering(form, () =>
@@ -123,7 +143,7 @@ namespace Namr.Tests
                 Call(form, "btNamr_Click", null, EventArgs.Empty);
                 for (var end = DateTime.Now.AddSeconds(20); !done() && DateTime.Now < end; Thread.Sleep(20))
                     Application.DoEvents();
-            });
+            }, no);
         }
 
         // Clicks into the shown window's action box and types "abc" there, as a user would.
@@ -197,6 +217,14 @@ namespace Namr.Tests
         }
 
         [Fact]
+        public void MoveAnsweredNoKeepsTheFilesAndYesMovesOverAnOldFile()
+        {
+            var dir = Use.Folder();
+            using (var form = new frmNamr(dir))
+                Use.MoveOverAnOldFile(form, dir, "Sposta");
+        }
+
+        [Fact]
         public void FileArgumentIsRenamedInItsOwnFolder()
         {
             var dir = Use.Folder();
@@ -241,6 +269,25 @@ namespace Namr.Tests
                 new FileInfo("My Show 01.avi")).Name;
 
             Assert.Equal(Once(), Once());
+        }
+    }
+
+    public class ThreadSafeProgressBarTests
+    {
+        [Fact]
+        public void PerformStepAdvancesLikeTheBarAndStopsAtMaximum()
+        {
+            using (var bar = new ThreadSafeProgressBar())
+            {
+                bar.PerformStep();
+                Assert.Equal(10, bar.Value);
+                Assert.Equal(10.0, bar.Percent);
+
+                bar.Maximum = 15;
+                bar.PerformStep();
+                Assert.Equal(15, bar.Value);
+                Assert.Equal(100.0, bar.Percent);
+            }
         }
     }
 }

@@ -111,7 +111,13 @@ namespace Namr.Win
                         if (action.Equals("Copy"))
                             File.Copy(currentFile, fileName, true);
                         else
+                        {
+                            // An existing target is overwritten, as Copy does, unless it is the
+                            // file itself under a name that differs only in case.
+                            if (File.Exists(fileName) && !string.Equals(currentFile, fileName, StringComparison.OrdinalIgnoreCase))
+                                File.Delete(fileName);
                             File.Move(currentFile, fileName);
+                        }
                     }
                     // Progress steps once per checked item, matching the Maximum set from
                     // CheckedItems.Count.

@@ -315,7 +315,10 @@ namespace Namr.Win {
                 MessageBox.Show(
                     "Procedendo con l'operazione i file iniziali verranno sovrascritti. Continuare?", "Richiesta di conferma",
                     MessageBoxButtons.YesNo)
-                    .Equals(DialogResult.No)) return;
+                    .Equals(DialogResult.No)) {
+                SetEnable(true, btFolder);
+                return;
+            }
             progressBar.Value = 0;
             // Maximum counts only checked items, matching the single PerformStep per checked item
             // below, so the bar ends full.
@@ -349,12 +352,14 @@ namespace Namr.Win {
                             finalFile.Name);
                         string oldFileName = fileInfo.FullName;
                         if (action.Equals(Action.Copy)) {
-                            // Copy overwrites an existing target; Move throws if the target
-                            // already exists, which stops the loop; the error is shown when the
-                            // run ends.
+                            // Copy and Move both overwrite an existing target; Move never deletes
+                            // the file itself, whose new name may differ only in case.
                             File.Copy(oldFileName, newFileName, true);
                         }
                         else {
+                            if (File.Exists(newFileName) &&
+                                !String.Equals(oldFileName, newFileName, StringComparison.OrdinalIgnoreCase))
+                                File.Delete(newFileName);
                             File.Move(oldFileName, newFileName);
                         }
                     }

@@ -37,7 +37,7 @@ namespace Namr.Win
                 if (File.Exists(dirName))
                 {
                     // Controlla se l'argomento è un eseguibile
-                    if (!dirName.IndexOf(".exe").Equals(-1))
+                    if (dirName.EndsWith(".exe", StringComparison.OrdinalIgnoreCase))
                     {
                         // fa partire Namr senza la cartella
                         StartVisual();

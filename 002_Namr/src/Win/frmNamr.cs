@@ -161,8 +161,9 @@ namespace Namr.Win
                     }
                     else
                     {
-                        // File.Move throws if the target already exists, unlike the Copy branch
-                        // which overwrites; the error is shown when the run ends.
+                        // An existing target is overwritten, as in the Copy branch; the file itself,
+                        // whose new name may differ only in case, is never deleted.
+                        if (File.Exists(to) && !String.Equals(from, to, StringComparison.OrdinalIgnoreCase)) File.Delete(to);
                         File.Move(from, to);
                     }
                 }

@@ -8,10 +8,11 @@ namespace Namr.Common.Controls
     {
         /// <summary>
         /// Text and Enabled are cached so their getters never touch the handle from a worker
-        /// thread; the cache only reflects values set through these properties.
+        /// thread; Enabled starts as the button's own default, then the cache only reflects values
+        /// set through these properties.
         /// </summary>
         private string _text;
-        private bool _enabled;
+        private bool _enabled = true;
         public string Text
         {
             get

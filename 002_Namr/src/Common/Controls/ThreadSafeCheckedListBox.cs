@@ -8,7 +8,7 @@ namespace Namr.Common.Controls
     /// </summary>
     public class ThreadSafeCheckedListBox : CheckedListBox
     {
-        private bool _enabled;
+        private bool _enabled = true;
 
         private delegate void EventArgsDelegate(object sender);
 

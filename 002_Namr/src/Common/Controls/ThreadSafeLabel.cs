@@ -7,11 +7,11 @@ namespace Namr.Common.Controls
     public class ThreadSafeLabel : Label
     {
         /// <summary>
-        /// Cached values let a worker read Text and Enabled without a cross-thread call; they hold
-        /// only what was set through this class.
+        /// Cached values let a worker read Text and Enabled without a cross-thread call; past the
+        /// label's default Enabled, they hold only what was set through this class.
         /// </summary>
         private string _text;
-        private bool _enabled;
+        private bool _enabled = true;
 
         public string Text
         {

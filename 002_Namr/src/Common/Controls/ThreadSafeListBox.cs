@@ -9,7 +9,7 @@ namespace Namr.Common.Controls
     {
         private delegate void EventArgsDelegate(object sender);
 
-        private bool _enabled;
+        private bool _enabled = true;
 
         public bool Enabled
         {

@@ -4,16 +4,16 @@ using System.Windows.Forms;
 namespace Namr.Common.Controls
 {
     /// <summary>
-    /// ProgressBar whose properties can be set from worker threads; getters return cached copies
-    /// and skip the control.
+    /// ProgressBar whose properties can be set from worker threads; getters return cached copies,
+    /// which start at the control's defaults, and skip the control.
     /// </summary>
     public class ThreadSafeProgressBar : ProgressBar
     {
         private delegate void EventArgsDelegate(object sender);
 
-        private bool _enabled;
-        private int _maximum;
-        private int _step;
+        private bool _enabled = true;
+        private int _maximum = 100;
+        private int _step = 10;
         private int _value;
 
         public bool Enabled
@@ -128,8 +128,7 @@ namespace Namr.Common.Controls
         }
 
         /// <summary>
-        /// Steps both the cache and the control; the control can throw past Maximum while the cache
-        /// already moved.
+        /// Steps the control, which stops at Maximum, and caches the value it reached.
         /// </summary>
         private void UpdatePerformStep(object sender)
         {
@@ -142,8 +141,8 @@ namespace Namr.Common.Controls
 
             else
             {
-                _value += _step;
-                base.Value += base.Step;
+                base.PerformStep();
+                _value = base.Value;
             }
         }
     }

@@ -10,7 +10,7 @@ namespace Namr.Common.Controls
     {
         private string _text;
         private string _name;
-        private bool _enabled;
+        private bool _enabled = true;
 
         /// <summary>
         /// A fresh GUID keeps the cached name unique until the designer assigns a real one.
