@@ -4,6 +4,7 @@ using System.IO;
 using System.Windows.Forms;
 using Xunit;
 using Form1 = NamrWin::Namr.Win.Form1;
+using EarlierNamr = NamrWin::Namr.Win.frmNamr;
 
 namespace Namr.Tests
 {
@@ -80,6 +81,17 @@ namespace Namr.Tests
             var dir = Use.Folder();
             using (var form = Open(dir))
                 Use.ClickTwice(form, dir, "SetList");
+        }
+
+        // 001's copy of the Namr.Win window: the proposed destination sits beside the folder,
+        // though its parent has the same name.
+        [Fact]
+        public void EarlierNamrWindowProposesTheDestinationBesideTheFolder()
+        {
+            var dir = Use.Folder();
+            using (var form = new EarlierNamr(dir))
+                Assert.Equal(Path.Combine(Path.GetDirectoryName(dir), "My Show"),
+                    Use.Get<TextBox>(form, "txtOutputFolder").Text);
         }
     }
 }

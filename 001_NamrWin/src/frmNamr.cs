@@ -381,12 +381,14 @@ namespace Namr.Win {
         }
 
         private void SetList(string path) {
-            listBox.SelectionMode = SelectionMode.None;
+            // Bound while a selection is allowed, since Mono selects the first item on binding.
+            listBox.SelectionMode = SelectionMode.One;
             chbListResult.Items.Clear();
             chbListResult.Refresh();
             var folder = new DirectoryInfo(path);
             // Binding replaces the list contents; ValueMember picks the file name for display.
             listBox.DataSource = folder.GetFiles();
+            listBox.SelectionMode = SelectionMode.None;
             listBox.ValueMember = "Name";
             listBox.Text = "Name";
             chbListResult.CheckOnClick = true;
