@@ -238,10 +238,8 @@ namespace Namr.Common
 
             if (patternCount.CompareTo(array.Count).Equals(1))
             {
-                int patternLength = pattern.Count;
-
                 length =
-                    patternLength.CompareTo(totalCount).Equals(1)
+                    patternCount.CompareTo(totalCount).Equals(1)
                         ? pattern.Count
                         : totalCount;
             }

@@ -43,18 +43,16 @@ namespace Namr.Win
                 chbChangeDirectory.Checked = false;
         }
 
-        private delegate void aNamr(string action);
         void btNamr_Click(object sender, EventArgs e)
         {
             // BeginInvoke queues the work on the form's own thread, which the controls it reads
             // belong to, so the click handler returns at once. A copy or move that fails is shown.
-            aNamr asta = new aNamr(AsyncNamr);
             var action = cbAction.SelectedItem.ToString();
             BeginInvoke(new MethodInvoker(delegate
             {
                 try
                 {
-                    asta(action);
+                    AsyncNamr(action);
                 }
                 catch (Exception ex)
                 {
@@ -253,28 +251,25 @@ namespace Namr.Win
 
         private static int GetLength(PatternCollection pattern, ICollection<string> array)
         {
-            var lenght = 0;
+            var count = 0;
             foreach (var p in pattern)
-                lenght += p.IsDiff ? 1 : 0;
+                count += p.IsDiff ? 1 : 0;
 
             // The slot count is the file's word count plus the changed tokens, raised to
             // pattern.Count when the pattern is longer. For a 5-token pattern with 1 change and 3
             // file words: 3 + 1 = 4, so the result is 5.
-            var yyyy = array.Count + lenght;
-            var result = yyyy;
+            var totalCount = array.Count + count;
+            var result = totalCount;
 
-            var v = pattern.Count;
-            var res = v.CompareTo(array.Count);
+            var res = pattern.Count.CompareTo(array.Count);
 
             if (res.Equals(1))
             {
-                v = pattern.Count;
-                v = v.CompareTo(yyyy);
-                result = v.Equals(1) ? pattern.Count : yyyy;
+                result = pattern.Count.CompareTo(totalCount).Equals(1) ? pattern.Count : totalCount;
             }
             else if (res.Equals(-1))
             {
-                result = yyyy;
+                result = totalCount;
             }
 
             return result;
