@@ -213,10 +213,8 @@ namespace Namr.Win
             // An empty folder leaves the pattern box unchanged.
             if (listBox.Items.Count.Equals(0)) return;
 
-            {
-                txtPattern.Text = NamrFile.SetPattern((FileInfo)listBox.Items[0]);
-                oldValue = txtPattern.Text;
-            }
+            txtPattern.Text = NamrFile.SetPattern((FileInfo)listBox.Items[0]);
+            oldValue = txtPattern.Text;
         }
 
         /// <summary>
