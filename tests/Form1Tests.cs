@@ -83,7 +83,7 @@ namespace Namr.Tests
                 Use.ClickTwice(form, dir, "SetList");
         }
 
-        // 001's copy of the Namr.Win window: the proposed destination sits beside the folder,
+        // NamrWin's copy of the Namr.Win window: the proposed destination sits beside the folder,
         // though its parent has the same name.
         [Fact]
         public void EarlierNamrWindowProposesTheDestinationBesideTheFolder()
